@@ -101,6 +101,11 @@ namespace SceneCreationTests
             Assert.Same(road, Assert.Single(Visualization_SceneGenerator.Objects));
             Assert.Equal(@"/objects\$Village\Village.dae", road.Geometry);
             Assert.Equal(new float[] { 1, 2, 3 }, road.Position);
+
+            // A network file with no extension still gets its ".dae" geometry.
+            File.WriteAllText(Path.Combine(folder, "City"), "");
+            Assert.True(plugin.Create(Path.Combine(folder, "City")));
+            Assert.Equal(@"/objects\$City\City.dae", road.Geometry);
         }
 
         [Fact]
@@ -121,7 +126,7 @@ namespace SceneCreationTests
             File.WriteAllText(town, "");
             Visualization_SceneGenerator.CurrentSceneName = null;
 
-            Assert.True(plugin.Create(town));
+            Assert.False(plugin.Create(town));
             Assert.Contains("SceneCreation 31.10.5 SEV_ERROR: No Scene Loaded in MotionDesk", output.ToString());
             Assert.Empty(Visualization_SceneGenerator.Objects);
         }

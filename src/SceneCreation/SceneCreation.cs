@@ -33,7 +33,8 @@ namespace SceneCreation
 
         public bool Create(string networkXmlfile)
         {
-            // A missing input file returns false with no message; every other path returns true.
+            // A missing input file returns false with no message; no loaded scene returns false
+            // after its error message.
             if (!File.Exists(networkXmlfile))
             {
                 return false;
@@ -50,6 +51,7 @@ namespace SceneCreation
             if (currentLoadedSceneName == null)
             {
                 MessageManager.Instance.Submit(new IDS_ERROR("No Scene Loaded in MotionDesk"));
+                return false;
 
             }
             else
@@ -61,7 +63,7 @@ namespace SceneCreation
                 string customerObjectLocation = objLibraryConfigurationProvider.CustomerObjectsLocation;     
 
                 // Assinging the filepath to "generated" Name and changing the extension to "*.dae"
-                string gererated = networkXmlfile.Replace(Path.GetExtension(networkXmlfile), ".dae");
+                string gererated = Path.ChangeExtension(networkXmlfile, ".dae");
 
                 // The folder name comes from the input file name, e.g. "C:\net\Town.xml" gives
                 // "Town", and the geometry path becomes "<location>\$Town\Town.dae".
