@@ -63,16 +63,16 @@ namespace SceneCreation
                 string customerObjectLocation = objLibraryConfigurationProvider.CustomerObjectsLocation;     
 
                 // Assinging the filepath to "generated" Name and changing the extension to "*.dae"
-                string gererated = Path.ChangeExtension(networkXmlfile, ".dae");
+                string generated = Path.ChangeExtension(networkXmlfile, ".dae");
 
                 // The folder name comes from the input file name, e.g. "C:\net\Town.xml" gives
                 // "Town", and the geometry path becomes "<location>\$Town\Town.dae".
-                string dynEnvFile = Path.GetFileNameWithoutExtension(gererated);
+                string dynEnvFile = Path.GetFileNameWithoutExtension(generated);
 
 
                 // Plain concatenation, so the location string is expected to have no trailing
                 // backslash.
-                gererated = customerObjectLocation + @"\$"+ dynEnvFile +@"\" + Path.GetFileName(gererated);
+                generated = customerObjectLocation + @"\$"+ dynEnvFile +@"\" + Path.GetFileName(generated);
 
                 // New roads are placed at the scene origin with no rotation.
                 float[] position = new float[3];
@@ -91,11 +91,11 @@ namespace SceneCreation
                 // is swapped, keeping the object's placement.
                 if (string.IsNullOrEmpty(generatedRoadobjID))
                 {
-                    m_IVS_SceneGenerator.AddObjectToScene("ASM_Road", gererated, position, rotation, 0);
+                    m_IVS_SceneGenerator.AddObjectToScene("ASM_Road", generated, position, rotation, 0);
                 }
                 else
                 {
-                    m_IVS_SceneGenerator.ReplaceGeometry(generatedRoadobjID, gererated);
+                    m_IVS_SceneGenerator.ReplaceGeometry(generatedRoadobjID, generated);
                 }
 
                 MessageManager.Instance.Submit(new IDS_INFORMATION("Road Geometry has been added to " + currentLoadedSceneName + " Scene"));
